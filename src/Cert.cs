@@ -39,7 +39,8 @@ namespace ZenveTia {
 		private void processCert()
 		{
             // The password defaults to empty, which is what the one-argument constructor uses.
-            Pkcs12Store pk12 = new Pkcs12Store(new FileStream(Path, FileMode.Open, FileAccess.Read), password.ToCharArray());
+            Pkcs12Store pk12 = new Pkcs12StoreBuilder().Build();
+            pk12.Load(new FileStream(Path, FileMode.Open, FileAccess.Read), password.ToCharArray());
 
 			//then Iterate throught certificate entries to find the private key entry
 

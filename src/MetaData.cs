@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections;
 using iTextSharp.text.xml.xmp;
 using System.IO;
+using System.util;
 
 namespace ZenveTia {
 	/// <summary>
@@ -10,9 +11,9 @@ namespace ZenveTia {
 	/// file.
 	/// </summary>
 	class MetaData {
-		private Hashtable info = new Hashtable();
+		private INullValueDictionary<string, string> info = new NullValueDictionary<string, string>();
 
-		public Hashtable Info
+		public INullValueDictionary<string, string> Info
 		{
 			get { return info; }
 			set { info = value; }
@@ -69,7 +70,7 @@ namespace ZenveTia {
 			set { setValue("Creator", value); }
 		}
 
-		public Hashtable getMetaData()
+		public INullValueDictionary<string, string> getMetaData()
 		{
 			return info;
 		}
@@ -81,7 +82,7 @@ namespace ZenveTia {
 		public byte[] getStreamedMetaData()
 		{
 			MemoryStream baos = new MemoryStream();
-			XmpWriter xmp = new XmpWriter(baos, (Hashtable)info);
+			XmpWriter xmp = new XmpWriter(baos, (INullValueDictionary<string, string>)info);
 			xmp.Close();
 			byte[] data = baos.ToArray();
 			return data;
