@@ -173,6 +173,7 @@ namespace ZenveTia {
 					iTextSharp.text.pdf.PdfReader pdfReader = new iTextSharp.text.pdf.PdfReader(tmpPDF);
 					MetaData metadata = new MetaData();
 					metadata.Info = pdfReader.Info;
+					pdfReader.Close();
 					PDFSigner signer = new PDFSigner(tmpPDF, signFile, cert, metadata);
 					signer.Sign(null, null, null, sign.Contains("V"));
 					File.Delete(tmpPDF);
@@ -360,6 +361,7 @@ namespace ZenveTia {
 			File.Delete(infoFN);
 			if (tempFN != null)
 				File.Delete(tempFN);
+			tempFN = null;
 		}
 	}
 }

@@ -83,6 +83,9 @@ namespace ZenveTia {
 						Application.Run(form);
 				}
 			} finally {
+				// The empty file that GetTempFileName created for the temp PDF's name is removed too.
+				if (tmpPdfFileName != string.Empty)
+					File.Delete(Path.ChangeExtension(tmpPdfFileName, null));
 				closePDF();
 			}
 		}

@@ -28,7 +28,9 @@ namespace ZenveTia.Tests {
 
 			// As BrowseForm.signPDF joins them.
 			MetaData metadata = new MetaData();
-			metadata.Info = new PdfReader(input).Info;
+			PdfReader reader = new PdfReader(input);
+			metadata.Info = reader.Info;
+			reader.Close();
 			new PDFSigner(input, output, cert, metadata).Sign(reason, null, null, visible);
 
 			PdfReader signed = new PdfReader(output);
