@@ -36,37 +36,37 @@ namespace ZenveTia {
 
 		public String Author
 		{
-			get { return (String)info["Author"]; }
+			get { return info["Author"]; }
 			set { setValue("Author", value); }
 		}
 
 		public String Title
 		{
-			get { return (String)info["Title"]; }
+			get { return info["Title"]; }
 			set { setValue("Title", value); }
 		}
 
 		public String Subject
 		{
-			get { return (String)info["Subject"]; }
+			get { return info["Subject"]; }
 			set { setValue("Subject", value); }
 		}
 
 		public String Keywords
 		{
-			get { return (String)info["Keywords"]; }
+			get { return info["Keywords"]; }
 			set { setValue("Keywords", value); }
 		}
 
 		public String Producer
 		{
-			get { return (String)info["Producer"]; }
+			get { return info["Producer"]; }
 			set { setValue("Producer", value); }
 		}
 
 		public String Creator
 		{
-			get { return (String)info["Creator"]; }
+			get { return info["Creator"]; }
 			set { setValue("Creator", value); }
 		}
 
@@ -82,10 +82,9 @@ namespace ZenveTia {
 		public byte[] getStreamedMetaData()
 		{
 			MemoryStream baos = new MemoryStream();
-			XmpWriter xmp = new XmpWriter(baos, (INullValueDictionary<string, string>)info);
+			XmpWriter xmp = new XmpWriter(baos, info);
 			xmp.Close();
-			byte[] data = baos.ToArray();
-			return data;
+			return baos.ToArray();
 		}
 
 	}
