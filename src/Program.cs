@@ -94,12 +94,12 @@ namespace ZenveTia {
 			if (String.IsNullOrEmpty(printerName))
 				printerName = "Drukarka enova PDF";
 			// Any name other than "PDFCreator" tries novaPDF first and falls back to PDFCreator.
-			// One COM error code is passed over without a message.
+			// NV_NOT_A_NOVAPDF_PRINTER is passed over without a message.
 			if (printerName != "PDFCreator") {
 				try {
 					return init_novaPDF();
 				} catch (System.Runtime.InteropServices.COMException ex) {
-					if (ex.ErrorCode != -707133415)
+					if ((uint)ex.ErrorCode != NovaErrors.NV_NOT_A_NOVAPDF_PRINTER)
 						ShowExceptionBox(printerName, ex);
 				} catch (Exception ex) {
 					ShowExceptionBox(printerName, ex);
@@ -109,7 +109,7 @@ namespace ZenveTia {
 			try {
 				return init_PDFCreator();
 			} catch (System.Runtime.InteropServices.COMException ex) {
-				if (ex.ErrorCode != -707133415)
+				if ((uint)ex.ErrorCode != NovaErrors.NV_NOT_A_NOVAPDF_PRINTER)
 					ShowExceptionBox(printerName, ex);
 			} catch (Exception ex) {
 				ShowExceptionBox(printerName, ex);
