@@ -136,9 +136,9 @@ namespace ZenveTia {
 				return;
 			}
 			IWebBrowser2 brw2 = (IWebBrowser2)brw.ActiveXInstance;
-			Object pOut = path;
-			Object pIn = null;
-			brw2.ExecWB(cmd, opt, ref pOut, ref pIn);
+			Object pvaIn = path;
+			Object pvaOut = null;
+			brw2.ExecWB(cmd, opt, ref pvaIn, ref pvaOut);
 		}
 
 		public X509Certificate2 chooseCert(String tytul, String opis) {
