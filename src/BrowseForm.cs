@@ -12,11 +12,11 @@ using iTextSharp.text.pdf;
 using iTextSharp.text.xml.xmp;
 
 namespace ZenveTia {
+	/// <summary>
+	/// Hosts the report in a WebBrowser, prints it through ExecWB, and then polls a sentry file
+	/// on a 500 ms timer to tell when printing has ended.
+	/// </summary>
 	public partial class BrowseForm : Form {
-		/// <summary>
-		/// Hosts the report in a WebBrowser, prints it through ExecWB, and then polls a sentry file
-		/// on a 500 ms timer to tell when printing has ended.
-		/// </summary>
 		[DllImport("winspool.drv", CharSet = CharSet.Auto, SetLastError = true)]
 		static extern bool SetDefaultPrinter(string printerName);
 		[DllImport("winspool.drv", CharSet = CharSet.Auto, SetLastError = true)]
